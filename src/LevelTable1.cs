@@ -1,0 +1,767 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds level data only. TabDef0 is static, so callers read it through the class name without an
+/// instance of this MonoBehaviour in a scene. Unity does not serialize static fields, so the
+/// Inspector neither shows nor overrides the table.
+/// </summary>
+public class LevelTable1 : MonoBehaviour
+{
+	/// <summary>
+	/// Each array element is one level grid. The string literals joined by '+' are constants, so
+	/// the compiler fuses each run into a single string with no line breaks; the line layout here
+	/// is only for reading.
+	/// </summary>
+	public static string[] TabDef0 = new string[] {
+"t204-ssssssssssssss-"+
+ "s.sss....sss.s-"+
+ "ss.xs.ss.sx.ss-"+
+ "sss...ss...sss-"+
+ "s...ss..ss...s-"+
+ "sss.s....s.sss-"+
+ "s............s-"+
+ "sss.s....s.sss-"+
+ "s...ss..ss...s-"+
+ "sss...ss...sss-"+
+ "ss.xs.ss.sx.ss-"+
+ "s.sss....sss.s-"+
+ "ssssssssssssss-z",
+
+"t204-ssssssssssssss-"+
+ "s.....ss.....s-"+
+ "s.ss..xx..ss.s-"+
+ "s.sss.ss.sss.s-"+
+ "s..ss....ss..s-"+
+ "ss..x....x..ss-"+
+ "sss...ss...sss-"+
+ "ss..x....x..ss-"+
+ "s..ss....ss..s-"+
+ "s.sss.ss.sss.s-"+
+ "s.ss..xx..ss.s-"+
+ "s.....ss.....s-"+
+ "ssssssssssssss-z",
+
+"t204-ssssssssssssss-"+
+ "ss.........sss-"+
+ "s...........ss-"+
+ "s...........ss-"+
+ "ss.........sss-"+
+ "sss.....ssssss-"+
+ "sss....sssssss-"+
+ "ss....ssss.sss-"+
+ "ss..sssss...ss-"+
+ "s...sssss...ss-"+
+ "s...sssss...ss-"+
+ "ss.........sss-"+
+ "ssssssssssssss-z",
+
+"t204-ssssssssssssss-"+
+ "s...ssssss...s-"+
+ "ss...ssss...ss-"+
+ "sss........sss-"+
+ "s..s......s..s-"+
+ "s..s......s..s-"+
+ "s............s-"+
+ "s....ssss....s-"+
+ "sss........sss-"+
+ "sss........sss-"+
+ "sss..x..x..sss-"+
+ "sss........sss-"+
+ "ssssssssssssss-z",
+
+"t204-ssssssssssssss-"+
+ "sss...ss...sss-"+
+ "sss...ss...sss-"+
+ "s...x....x...s-"+
+ "s.s...ss...s.s-"+
+ "s.....ss.....s-"+
+ "ssss.sxxs.ssss-"+
+ "s.....ss.....s-"+
+ "s.s...ss...s.s-"+
+ "s...x....x...s-"+
+ "sss...ss...sss-"+
+ "sss...ss...sss-"+
+ "ssssssssssssss-z",
+
+"t204-ssssssssssssss-"+
+ "s.s.s.ss.s.s.s-"+
+ "ss..........ss-"+
+ "s............s-"+
+ "ss..........ss-"+
+ "s............s-"+
+ "ss..........ss-"+
+ "s............s-"+
+ "ss..........ss-"+
+ "s............s-"+
+ "ss..........ss-"+
+ "s.s.s.ss.s.s.s-"+
+ "ssssssssssssss-z",
+
+"t204-ssssssssssssss-"+
+ "s............s-"+
+ "s............s-"+
+ "s............s-"+
+ "s............s-"+
+ "s............s-"+
+ "s............s-"+
+ "s............s-"+
+ "s............s-"+
+ "s............s-"+
+ "s............s-"+
+ "s............s-"+
+ "s............s-"+
+ "ssssssssssssss-z",
+
+"t120-sxxxxxxxxxxxs-"+
+ "s....sss....s-"+
+ "s....sss....s-"+
+ "s....sss....s-"+
+ "s....sss....s-"+
+ "ssssssxssssss-"+
+ "ssssssxssssss-"+
+ "s....sss....s-"+
+ "s....sss....s-"+
+ "s....sss....s-"+
+ "s....sss....s-"+
+ "sxxxxxxxxxxxs-z",
+
+"t136-sxxxxxxxxxxxs-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s....sss....s-"+
+ "s....sss....s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s....sss....s-"+
+ "s....sss....s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "sxxxxxxxxxxxs-z",
+
+"t120-sxxxxxxxxxxxs-"+
+ "ss.........ss-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s....sss....s-"+
+ "s.....x.....s-"+
+ "s.....x.....s-"+
+ "s....sss....s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "ss.........ss-"+
+ "sxxxxxxxxxxxs-z",
+
+"t136-sxxxxxxxxxxxs-"+
+ "s...........s-"+
+ "ss.........ss-"+
+ "sss.......sss-"+
+ "ssss.....ssss-"+
+ "sssss...sssss-"+
+ "sssss...sssss-"+
+ "ssss.....ssss-"+
+ "sss.......sss-"+
+ "ss.........ss-"+
+ "s...........s-"+
+ "sxxxxxxxxxxxs-z",
+
+"t136-sxxxxxxxxxxxs-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "sxxxxxxxxxxxs-z",
+
+"t136-sxxxxxxxxxxxs-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "s.....x.....s-"+
+ "s.....x.....s-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "sxxxxxxxxxxxs-z",
+
+"t136-sxxxxxxxxxxxs-"+
+ "s....sss....s-"+
+ "s....sss....s-"+
+ "s....sss....s-"+
+ "s....sss....s-"+
+ "sssssssssssss-"+
+ "sssssssssssss-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "sxxxxxxxxxxxs-z",
+
+"t136-sxxxxxxxxxxxs-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "s...x.s.x...s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...x.s.x...s-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "sxxxxxxxxxxxs-z",
+
+"t136-xxxxsssssxxxx-"+
+ "x.....s.....x-"+
+ "x.....s.....x-"+
+ "x.....s.....x-"+
+ "xs....s....sx-"+
+ "xs...sss...sx-"+
+ "xs...sss...sx-"+
+ "xs....s....sx-"+
+ "x.....s.....x-"+
+ "x.....s.....x-"+
+ "x.....s.....x-"+
+ "xxxxsssssxxxx-z",
+
+"t136-xxxsssssssxxx-"+
+ "x.....s.....x-"+
+ "x.....s.....x-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "x.....s.....x-"+
+ "x.....s.....x-"+
+ "xxxssssssxxxx-z",
+
+"t136-sxxxxxxxxxxxs-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "sx.........xs-"+
+ "sxsssssssssxs-"+
+ "sxsssssssssxs-"+
+ "sx.........xs-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "sxxxxxxxxxxxs-z",
+
+"t136-xxxxxxxxxxxxx-"+
+ "x.....s.....x-"+
+ "x.....s.....x-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "s....xxx....s-"+
+ "s....xxx....s-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "x.....s.....x-"+
+ "x.....s.....x-"+
+ "xxxxxxxxxxxxx-z",
+
+"t136-sxxxxsssxxxxs-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "ssssssxssssss-"+
+ "sxsssssssssxs-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "sxxxxsssxxxxs-z",
+
+"t136-sxxxxxxxxxxxs-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "s...x.s.x...s-"+
+ "s.....s.....s-"+
+ "ssssss.ssssss-"+
+ "ssssss.ssssss-"+
+ "s.....s.....s-"+
+ "s...x.s.x...s-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "sxxxxxxxxxxxs-z",
+
+"t136-sxxxxxxxxxxxs-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "s...x.s.x...s-"+
+ "s.....s.....s-"+
+ "ssssssxssssss-"+
+ "ssssssxssssss-"+
+ "s.....s.....s-"+
+ "s...x.s.x...s-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "sxxxxxxxxxxxs-z",
+
+"t136-sxxxxxxxxxxxs-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "s...x.s.x...s-"+
+ "s.....s.....s-"+
+ "s..s..x..s..s-"+
+ "s..s..x..s..s-"+
+ "s.....s.....s-"+
+ "s...x.s.x...s-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "sxxxxxxxxxxxs-z",
+
+"t136-sxxxxxxxxxxxs-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "s.....x.....s-"+
+ "s.....x.....s-"+
+ "s..s..s..s..s-"+
+ "s..s..s..s..s-"+
+ "s.....x.....s-"+
+ "s.....x.....s-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "sxxxxxxxxxxxs-z",
+
+"t136-sxxxxxxxxxxxs-"+
+ "ss.........ss-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s....sss....s-"+
+ "s...sssss...s-"+
+ "s...sssss...s-"+
+ "s....sss....s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "ss.........ss-"+
+ "sxxxxxxxxxxxs-z",
+
+"t136-sxxxxsssxxxxs-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s.....s.....s-"+
+ "s...ssxss...s-"+
+ "s..sxxxxxs..s-"+
+ "s..sxxxxxs..s-"+
+ "s...ssxss...s-"+
+ "s.....s.....s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "sxxxxsssxxxxs-z",
+
+"t136-sxxxxxxxxxxxs-"+
+ "ss.........ss-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...sxxxs...s-"+
+ "s...xxsxx...s-"+
+ "s...xxsxx...s-"+
+ "s...sxxxs...s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "ss.........ss-"+
+ "sxxxxxxxxxxxs-z",
+
+"t136-sxxxxxxxxxxxs-"+
+ "sx.........xs-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...sxxxs...s-"+
+ "s...xxsxx...s-"+
+ "s...xxsxx...s-"+
+ "s...sxxxs...s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "sx.........xs-"+
+ "sxxxxxxxxxxxs-z",
+
+"t136-sxxxxxxxxxxxs-"+
+ "sxx.......xxs-"+
+ "sxs.......sxs-"+
+ "s...........s-"+
+ "s....sss....s-"+
+ "s...ss.ss...s-"+
+ "s...ss.ss...s-"+
+ "s....sss....s-"+
+ "s...........s-"+
+ "sxs.......sxs-"+
+ "sxx.......xxs-"+
+ "sxxxxxxxxxxxs-z",
+
+"t136-sxxxxxxxxxxxs-"+
+ "sxx.......xxs-"+
+ "sxx.......xxs-"+
+ "s...........s-"+
+ "s...sssss...s-"+
+ "s...xxsxx...s-"+
+ "s...xxsxx...s-"+
+ "s...sssss...s-"+
+ "s...........s-"+
+ "sxx.......xxs-"+
+ "sxx.......xxs-"+
+ "sxxxxxxxxxxxs-z",
+
+"t136-sxxxxxxxxxxxs-"+
+ "sxx.......xxs-"+
+ "sxs.......sxs-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "sxs.......sxs-"+
+ "sxx.......xxs-"+
+ "sxxxxxxxxxxxs-z",
+
+"t136-sxxxxsssxxxxs-"+
+ "sxxx.....xxxs-"+
+ "sxx.......xxs-"+
+ "sx...sss...xs-"+
+ "s...sssss...s-"+
+ "s.sss...sss.s-"+
+ "s.sss...sss.s-"+
+ "s...sssss...s-"+
+ "sx...sss...xs-"+
+ "sxx.......xxs-"+
+ "sxxx.....xxxs-"+
+ "sxxxxsssxxxxs-z",
+
+"t136-sxxxxsssxxxxs-"+
+ "sxxx.....xxxs-"+
+ "sxx.......xxs-"+
+ "sx...sss...xs-"+
+ "s...sssss...s-"+
+ "s.sssxsxsss.s-"+
+ "s.sssxsxsss.s-"+
+ "s...sssss...s-"+
+ "sx...sss...xs-"+
+ "sxx.......xxs-"+
+ "sxxx.....xxxs-"+
+ "sxxxxsssxxxxs-z",
+
+"t136-sxxxxsssxxxxs-"+
+ "sxxx.....xxxs-"+
+ "sxx.......xxs-"+
+ "sx...sss...xs-"+
+ "s...ss.ss...s-"+
+ "s..s..x..s..s-"+
+ "s..s..x..s..s-"+
+ "s...ss.ss...s-"+
+ "sx...sss...xs-"+
+ "sxx.......xxs-"+
+ "sxxx.....xxxs-"+
+ "sxxxxsssxxxxs-z",
+
+"t136-sxxxxsssxxxxs-"+
+ "sxss.....ssxs-"+
+ "sxs.......sxs-"+
+ "ss....s....ss-"+
+ "s....sss....s-"+
+ "s..sxsssxs..s-"+
+ "s..sxsssxs..s-"+
+ "s....sss....s-"+
+ "ss....s....ss-"+
+ "sxs.......sxs-"+
+ "sxss.....ssxs-"+
+ "sxxxxsssxxxxs-z",
+
+"t136-sxxxsssssxxxs-"+
+ "sxxx.....xxxs-"+
+ "s...........s-"+
+ "s.....s.....s-"+
+ "s....s.s....s-"+
+ "s...sxsxs...s-"+
+ "s...sxsxs...s-"+
+ "s....s.s....s-"+
+ "s.....s.....s-"+
+ "s...........s-"+
+ "sxxx.....xxxs-"+
+ "sxxxsssssxxxs-z",
+
+"t136-sxxxsssssxxxs-"+
+ "sxxx.....xxxs-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "sxxx.....xxxs-"+
+ "sxxxsssssxxxs-z",
+
+"t136-sxxxxxxxxxxxs-"+
+ "sxxxx.......s-"+
+ "sxxx........s-"+
+ "sxx.........s-"+
+ "sx..........s-"+
+ "s...sssss...s-"+
+ "s...sssss...s-"+
+ "s..........xs-"+
+ "s.........xxs-"+
+ "s........xxxs-"+
+ "s.......xxxxs-"+
+ "sxxxxxxxxxxxs-z",
+
+"t136-sxxxxxxxxxxxs-"+
+ "sxxxx.......s-"+
+ "sxxx........s-"+
+ "sxx.........s-"+
+ "sx...sss....s-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "s....sss...xs-"+
+ "s.........xxs-"+
+ "s........xxxs-"+
+ "s.......xxxxs-"+
+ "sxxxxxxxxxxxs-z",
+
+"t136-sxxxxxxxxxxxs-"+
+ "sxxxx.......s-"+
+ "sxxx........s-"+
+ "sxx.........s-"+
+ "sx..........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s..........xs-"+
+ "s.........xxs-"+
+ "s........xxxs-"+
+ "s.......xxxxs-"+
+ "sxxxxxxxxxxxs-z",
+
+"t136-sxxxxxxxxxxxs-"+
+ "s.......xxxxs-"+
+ "s........xxxs-"+
+ "s.........xxs-"+
+ "s..........xs-"+
+ "s...sssss...s-"+
+ "s...sssss...s-"+
+ "sx..........s-"+
+ "sxx.........s-"+
+ "sxxx........s-"+
+ "sxxxx.......s-"+
+ "sxxxxxxxxxxxs-z",
+
+"t136-sxxxxxxxxxxxs-"+
+ "s.......xxxxs-"+
+ "s........xxxs-"+
+ "s.........xxs-"+
+ "s....sss...xs-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "sx...sss....s-"+
+ "sxx.........s-"+
+ "sxxx........s-"+
+ "sxxxx.......s-"+
+ "sxxxxxxxxxxxs-z",
+
+"t136-sxxxxxxxxxxxs-"+
+ "s.......xxxxs-"+
+ "s........xxxs-"+
+ "s.........xxs-"+
+ "s..........xs-"+
+ "s...........s-"+
+ "s...........s-"+
+ "sx..........s-"+
+ "sxx.........s-"+
+ "sxxx........s-"+
+ "sxxxx.......s-"+
+ "sxxxxxxxxxxxs-z",
+
+"t136-sxxxxxxxxxxxs-"+
+ "sxxxx...xxxxs-"+
+ "sxxx..s..xxxs-"+
+ "sss...s...sss-"+
+ "ss....s....ss-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "ss....s....ss-"+
+ "sss...s...sss-"+
+ "sxxx..s..xxxs-"+
+ "sxxxx...xxxxs-"+
+ "sxxxxxxxxxxxs-z",
+
+"t136-sxxxxxxxxxxxs-"+
+ "sxxxx...xxxxs-"+
+ "sxxx.....xxxs-"+
+ "sss.......sss-"+
+ "ss.........ss-"+
+ "s..sssssss..s-"+
+ "s..sssssss..s-"+
+ "ss.........ss-"+
+ "sss.......sss-"+
+ "sxxx.....xxxs-"+
+ "sxxxx...xxxxs-"+
+ "sxxxxxxxxxxxs-z",
+
+"t136-sxxxxsssxxxxs-"+
+ "sxsss...sssxs-"+
+ "sxss.....ssxs-"+
+ "sxs.......sxs-"+
+ "sx.........xs-"+
+ "s....sss....s-"+
+ "s....sss....s-"+
+ "sx.........xs-"+
+ "sxs.......sxs-"+
+ "sxss.....ssxs-"+
+ "sxsss...sssxs-"+
+ "sxxxxsssxxxxs-z",
+
+"t136-sxxxxxxxxxxxs-"+
+ "s....xxx....s-"+
+ "s....sss....s-"+
+ "s....sss....s-"+
+ "s....sss....s-"+
+ "s....ssssssxs-"+
+ "s....ssssssxs-"+
+ "s....ssssssxs-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "sxxxxxxxxxxxs-z",
+
+"t136-sxxxxxxxxxxxs-"+
+ "s.s.s.s.s.s.s-"+
+ "ss.s.s.s.s.ss-"+
+ "s.s.s.s.s.s.s-"+
+ "ss.s.s.s.s.ss-"+
+ "s.s.s.s.s.s.s-"+
+ "ss.s.s.s.s.ss-"+
+ "s.s.s.s.s.s.s-"+
+ "ss.s.s.s.s.ss-"+
+ "s.s.s.s.s.s.s-"+
+ "ss.s.s.s.s.ss-"+
+ "sxxxxxxxxxxxs-z",
+
+"t136-sxxxxxxxxxxxs-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "ss.s.s.s.s.ss-"+
+ "s.s.s.s.s.s.s-"+
+ "ss.s.s.s.s.ss-"+
+ "s.s.s.s.s.s.s-"+
+ "ss.s.s.s.s.ss-"+
+ "sxxxxxxxxxxxs-z",
+
+"t136-sxxxxxxxxxxxs-"+
+ "s.s.s.s.s.s.s-"+
+ "ss.s.s.s.s.ss-"+
+ "s.s.s.s.s.s.s-"+
+ "ss.s.s.s.s.ss-"+
+ "s.s.s.s.s.s.s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "sxxxxxxxxxxxs-z",
+
+"t136-sxxxxxxxxxxxs-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...xxxxx...s-"+
+ "ss.s.s.s.s.ss-"+
+ "s.s.s.s.s.s.s-"+
+ "ss.s.s.s.s.ss-"+
+ "s.s.s.s.s.s.s-"+
+ "ss.s.s.s.s.ss-"+
+ "sxxxxxxxxxxxs-z",
+
+"t136-sxxxxxxxxxxxs-"+
+ "s.s.s.s.s.s.s-"+
+ "ss.s.s.s.s.ss-"+
+ "s.s.s.s.s.s.s-"+
+ "ss.s.s.s.s.ss-"+
+ "s.s.s.s.s.s.s-"+
+ "s...xxxxx...s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "sxxxxxxxxxxxs-z",
+
+"t136-sxxxxxxxxxxxs-"+
+ "s...........s-"+
+ "s.s.s.s.s.s.s-"+
+ "s...........s-"+
+ "s.s.s.s.s.s.s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s.s.s.s.s.s.s-"+
+ "s...........s-"+
+ "s.s.s.s.s.s.s-"+
+ "s...........s-"+
+ "sxxxxxxxxxxxs-z",
+
+"t136-sxxxxxxxxxxxs-"+
+ "s...........s-"+
+ "s.sssssssss.s-"+
+ "s.s.......s.s-"+
+ "s.s.sssss.s.s-"+
+ "s.s.s...s.s.s-"+
+ "s.s.s...s.s.s-"+
+ "s.s.sssss.s.s-"+
+ "s.s.......s.s-"+
+ "s.sssssssss.s-"+
+ "s...........s-"+
+ "sxxxxxxxxxxxs-z",
+
+"t136-sxxxxxxxxxxxs-"+
+ "s...........s-"+
+ "s.sssssssss.s-"+
+ "s.s.......s.s-"+
+ "s.s.sssss.s.s-"+
+ "s.s.sxxxs.s.s-"+
+ "s.s.sxxxs.s.s-"+
+ "s.s.sssss.s.s-"+
+ "s.s.......s.s-"+
+ "s.sssssssss.s-"+
+ "s...........s-"+
+ "sxxxxxxxxxxxs-z",
+
+"t136-sxxxxxxxxxxxs-"+
+ "sxx.......xxs-"+
+ "sxsssssssssxs-"+
+ "s.s.......s.s-"+
+ "s.s.......s.s-"+
+ "s.s.sxxxs.s.s-"+
+ "s.s.sxxxs.s.s-"+
+ "s.s.......s.s-"+
+ "s.s.......s.s-"+
+ "sxsssssssssxs-"+
+ "sxx.......xxs-"+
+ "sxxxxxxxxxxxs-z",
+
+"t136-sxxxxxxxxxxxs-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "sxxxxxxxxxxxs-z",
+
+string.Empty,
+};
+}

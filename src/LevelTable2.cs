@@ -1,0 +1,859 @@
+using UnityEngine;
+
+/// <summary>
+/// This is the second level set, in the same format as LevelTable1. TabDef0 is static, so it is
+/// read as LevelTable2.TabDef0 without an instance of this MonoBehaviour. Unity does not serialize
+/// static fields, so no Inspector value replaces it.
+/// </summary>
+public class LevelTable2 : MonoBehaviour
+{
+	/// <summary>
+	/// Each element is one grid. The '+'-joined literals are compile-time constants fused into a
+	/// single string without line breaks.
+	/// </summary>
+	public static string[] TabDef0 = new string[] {
+"t204-ssssssssssssss-"+
+ "s.sssss......s-"+
+ "s..ssss.....ss-"+
+ "s...sss....sss-"+
+ "s....ss...ssss-"+
+ "s.....s..sssss-"+
+ "s............s-"+
+ "sssss..s.....s-"+
+ "ssss...ss....s-"+
+ "sss....sss...s-"+
+ "ss.....ssss..s-"+
+ "s......sssss.s-"+
+ "ssssssssssssss-z",
+
+"t204-ssssssssssssss-"+
+ "ssss.ss......s-"+
+ "sss...ss.....s-"+
+ "ss.....sx....s-"+
+ "s.......sx...s-"+
+ "ss.....ss.x..s-"+
+ "s.s...ss...s.s-"+
+ "s..x.ss.....ss-"+
+ "s...xs.......s-"+
+ "s....xs.....ss-"+
+ "s.....ss...sss-"+
+ "s......ss.ssss-"+
+ "ssssssssssssss-z",
+
+"t204-ssssssssssssss-"+
+ "s............s-"+
+ "ss..........ss-"+
+ "ss..........ss-"+
+ "ss..........ss-"+
+ "ssx........xss-"+
+ "sss........sss-"+
+ "sss........sss-"+
+ "ssss......ssss-"+
+ "ssss......ssss-"+
+ "ssxs......sxss-"+
+ "sssss.ss.sssss-"+
+ "ssssssssssssss-z",
+
+"t204-ssssssssssssss-"+
+ "s...ssssss...s-"+
+ "s....sxxs....s-"+
+ "s.....ss.....s-"+
+ "ss..........ss-"+
+ "sss...xx...sss-"+
+ "ssxs.ssss.sxss-"+
+ "sss...xx...sss-"+
+ "ss..........ss-"+
+ "s.....ss.....s-"+
+ "s....sxxs....s-"+
+ "s...ssssss...s-"+
+ "ssssssssssssss-z",
+
+"t204-ssssssssssssss-"+
+ "ssss......ssss-"+
+ "ss....xx....ss-"+
+ "s....s..s....s-"+
+ "s....s..s....s-"+
+ "ss....ss....ss-"+
+ "ssss......ssss-"+
+ "ss....ss....ss-"+
+ "s....s..s....s-"+
+ "s....s..s....s-"+
+ "ss....xx....ss-"+
+ "ssss......ssss-"+
+ "ssssssssssssss-z",
+
+"t160-sssssssssssss-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s..sssssss..s-"+
+ "s..s.....s..s-"+
+ "s..s.....s..s-"+
+ "s..s..s..s..s-"+
+ "s..s.....s..s-"+
+ "s..s.....s..s-"+
+ "s..sssssss..s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "sssssssssssss-z",
+
+"t160-ssssssssssssss-"+
+ "s.....ss.....s-"+
+ "s.....ss.....s-"+
+ "s.....ss.....s-"+
+ "s.....ss.....s-"+
+ "s............s-"+
+ "s............s-"+
+ "s............s-"+
+ "s.....ss.....s-"+
+ "s.....ss.....s-"+
+ "s.....ss.....s-"+
+ "s.....ss.....s-"+
+ "ssssssssssssss-z",
+
+"t204-ssssssssssssss-"+
+ "s....s..s....s-"+
+ "s.....ss.....s-"+
+ "s............s-"+
+ "s...ss..ss...s-"+
+ "ss..s....s..ss-"+
+ "s.s........s.s-"+
+ "ss..s....s..ss-"+
+ "s...ss..ss...s-"+
+ "s............s-"+
+ "s.....ss.....s-"+
+ "s....s..s....s-"+
+ "ssssssssssssss-z",
+
+"t204-ssssssssssssss-"+
+ "ss..........ss-"+
+ "s............s-"+
+ "s............s-"+
+ "s............s-"+
+ "s............s-"+
+ "s............s-"+
+ "s............s-"+
+ "s............s-"+
+ "s............s-"+
+ "s............s-"+
+ "ss..........ss-"+
+ "ssssssssssssss-z",
+
+"t204-ssssssssssssss-"+
+ "s............s-"+
+ "s............s-"+
+ "s............s-"+
+ "s............s-"+
+ "s............s-"+
+ "s............s-"+
+ "s............s-"+
+ "s............s-"+
+ "s............s-"+
+ "s............s-"+
+ "s............s-"+
+ "s............s-"+
+ "ssssssssssssss-z",
+
+"t160-sssssssssssss-"+
+ "s....sss....s-"+
+ "s....sss....s-"+
+ "s....sss....s-"+
+ "s....sss....s-"+
+ "s....sxs....s-"+
+ "ssssssxssssss-"+
+ "s....sxs....s-"+
+ "s....sss....s-"+
+ "s....sss....s-"+
+ "s....sss....s-"+
+ "s....sss....s-"+
+ "sssssssssssss-z",
+
+"t160-sssssssssssss-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s....sss....s-"+
+ "s....sss....s-"+
+ "s....sss....s-"+
+ "s...........s-"+
+ "s....sss....s-"+
+ "s....sss....s-"+
+ "s....sss....s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "sssssssssssss-z",
+
+"t160-sssssssssssss-"+
+ "ss.........ss-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s....sss....s-"+
+ "s.....x.....s-"+
+ "s.....x.....s-"+
+ "s.....x.....s-"+
+ "s....sss....s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "ss.........ss-"+
+ "sssssssssssss-z",
+
+"t160-sssssssssssss-"+
+ "s...........s-"+
+ "ss.........ss-"+
+ "sss.......sss-"+
+ "ssss.....ssss-"+
+ "sssss...sssss-"+
+ "ssssss.ssssss-"+
+ "sssss...sssss-"+
+ "ssss.....ssss-"+
+ "sss.......sss-"+
+ "ss.........ss-"+
+ "s...........s-"+
+ "sssssssssssss-z",
+
+"t160-sssssssssssss-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "sssssssssssss-z",
+
+"t160-sssssssssssss-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "s....xxx....s-"+
+ "s....xxx....s-"+
+ "s....xxx....s-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "sssssssssssss-z",
+
+"t160-sssssssssssss-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "sssssssssssss-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "sssssssssssss-z",
+
+"t160-sssssssssssss-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...x.s.x...s-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "sssssssssssss-z",
+
+"t160-sssssssssssss-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "sx....s....xs-"+
+ "sx...sss...xs-"+
+ "sx...sss...xs-"+
+ "sx...sss...xs-"+
+ "sx....s....xs-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "sssssssssssss-z",
+
+"t160-sssssssssssss-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "sssssssssssss-z",
+
+"t160-sssssssssssss-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "sx.........xs-"+
+ "sxsssssssssxs-"+
+ "sxsssssssssxs-"+
+ "sxsssssssssxs-"+
+ "sx.........xs-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "sssssssssssss-z",
+
+"t160-sssssssssssss-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "s....sxs....s-"+
+ "s....xxx....s-"+
+ "s....xxx....s-"+
+ "s....xxx....s-"+
+ "s....sxs....s-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "sssssssssssss-z",
+
+"t160-sssssssssssss-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "ssssssxssssss-"+
+ "sss..sss..sss-"+
+ "sxsssssssssxs-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "sssssssssssss-z",
+
+"t160-sssssssssssss-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "s...x.s.x...s-"+
+ "s.....s.....s-"+
+ "ssssss.ssssss-"+
+ "ssss.....ssss-"+
+ "ssssss.ssssss-"+
+ "s.....s.....s-"+
+ "s...x.s.x...s-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "sssssssssssss-z",
+
+"t160-sssssssssssss-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "s...x.s.x...s-"+
+ "s.....s.....s-"+
+ "sssssssssssss-"+
+ "sss...x...sss-"+
+ "sssssssssssss-"+
+ "s.....s.....s-"+
+ "s...x.s.x...s-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "sssssssssssss-z",
+
+"t160-sssssssssssss-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "s...x.s.x...s-"+
+ "s.....s.....s-"+
+ "s..s..x..s..s-"+
+ "s..s..x..s..s-"+
+ "s..s..x..s..s-"+
+ "s.....s.....s-"+
+ "s...x.s.x...s-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "sssssssssssss-z",
+
+"t160-sssssssssssss-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "s.....x.....s-"+
+ "s.....x.....s-"+
+ "s..s..s..s..s-"+
+ "s..s..s..s..s-"+
+ "s..s..s..s..s-"+
+ "s.....x.....s-"+
+ "s.....x.....s-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "sssssssssssss-z",
+
+"t160-sssssssssssss-"+
+ "ss.........ss-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s....sss....s-"+
+ "s...sssss...s-"+
+ "s...sssss...s-"+
+ "s...sssss...s-"+
+ "s....sss....s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "ss.........ss-"+
+ "sssssssssssss-z",
+
+"t160-sssssssssssss-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...sssss...s-"+
+ "s..ssxxxss..s-"+
+ "s..sxxxxxs..s-"+
+ "s..ssxxxss..s-"+
+ "s...sssss...s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "sssssssssssss-z",
+
+"t160-sssssssssssss-"+
+ "ss.........ss-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...sxsxs...s-"+
+ "s...xxsxx...s-"+
+ "s...sssss...s-"+
+ "s...xxsxx...s-"+
+ "s...sxsxs...s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "ss.........ss-"+
+ "sssssssssssss-z",
+
+"t160-sssssssssssss-"+
+ "sx.........xs-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...sxsxs...s-"+
+ "s...xxsxx...s-"+
+ "s...sssss...s-"+
+ "s...xxsxx...s-"+
+ "s...sxsxs...s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "sx.........xs-"+
+ "sssssssssssss-z",
+
+"t160-sssssssssssss-"+
+ "sxx.......xxs-"+
+ "sxs.......sxs-"+
+ "s...........s-"+
+ "s....sss....s-"+
+ "s...ss.ss...s-"+
+ "s...ss.ss...s-"+
+ "s...ss.ss...s-"+
+ "s....sss....s-"+
+ "s...........s-"+
+ "sxs.......sxs-"+
+ "sxx.......xxs-"+
+ "sssssssssssss-z",
+
+"t160-sssssssssssss-"+
+ "sxx.......xxs-"+
+ "sxx.......xxs-"+
+ "s...........s-"+
+ "s...sssss...s-"+
+ "s...xxsxx...s-"+
+ "s...xxsxx...s-"+
+ "s...xxsxx...s-"+
+ "s...sssss...s-"+
+ "s...........s-"+
+ "sxx.......xxs-"+
+ "sxx.......xxs-"+
+ "sssssssssssss-z",
+
+"t160-sssssssssssss-"+
+ "sxx.......xxs-"+
+ "sxs.......sxs-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "sxs.......sxs-"+
+ "sxx.......xxs-"+
+ "sssssssssssss-z",
+
+"t160-sssssssssssss-"+
+ "sxxx.....xxxs-"+
+ "sxx.......xxs-"+
+ "sx...sss...xs-"+
+ "s...sssss...s-"+
+ "s.sss...sss.s-"+
+ "s.sss...sss.s-"+
+ "s.sss...sss.s-"+
+ "s...sssss...s-"+
+ "sx...sss...xs-"+
+ "sxx.......xxs-"+
+ "sxxx.....xxxs-"+
+ "sssssssssssss-z",
+
+"t160-sssssssssssss-"+
+ "sxxx.....xxxs-"+
+ "sxx.......xxs-"+
+ "sx.........xs-"+
+ "s...sssss...s-"+
+ "s.sssxsxsss.s-"+
+ "s.sssxsxsss.s-"+
+ "s.sssxsxsss.s-"+
+ "s...sssss...s-"+
+ "sx.........xs-"+
+ "sxx.......xxs-"+
+ "sxxx.....xxxs-"+
+ "sssssssssssss-z",
+
+"t160-sssssssssssss-"+
+ "sxxx.....xxxs-"+
+ "sxx.......xxs-"+
+ "sx...sss...xs-"+
+ "s...ss.ss...s-"+
+ "s..s..x..s..s-"+
+ "s..s..x..s..s-"+
+ "s..s..x..s..s-"+
+ "s...ss.ss...s-"+
+ "sx...sss...xs-"+
+ "sxx.......xxs-"+
+ "sxxx.....xxxs-"+
+ "sssssssssssss-z",
+
+"t160-sssssssssssss-"+
+ "sxss.....ssxs-"+
+ "sxs.......sxs-"+
+ "ss....s....ss-"+
+ "s....sss....s-"+
+ "s..sxsssxs..s-"+
+ "s..sxsssxs..s-"+
+ "s..sxsssxs..s-"+
+ "s....sss....s-"+
+ "ss....s....ss-"+
+ "sxs.......sxs-"+
+ "sxss.....ssxs-"+
+ "sssssssssssss-z",
+
+"t160-sssssssssssss-"+
+ "sxxx.....xxxs-"+
+ "s...........s-"+
+ "s.....s.....s-"+
+ "s....s.s....s-"+
+ "s...sxsxs...s-"+
+ "s...sxsxs...s-"+
+ "s...sxsxs...s-"+
+ "s....s.s....s-"+
+ "s.....s.....s-"+
+ "s...........s-"+
+ "sxxx.....xxxs-"+
+ "sssssssssssss-z",
+
+"t160-sssssssssssss-"+
+ "sxxx.....xxxs-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "sxxx.....xxxs-"+
+ "sssssssssssss-z",
+
+"t160-sssssssssssss-"+
+ "sxxxx.......s-"+
+ "sxxx........s-"+
+ "sxx.........s-"+
+ "sx..........s-"+
+ "s...sssss...s-"+
+ "s...sssss...s-"+
+ "s...sssss...s-"+
+ "s..........xs-"+
+ "s.........xxs-"+
+ "s........xxxs-"+
+ "s.......xxxxs-"+
+ "sssssssssssss-z",
+
+"t160-sssssssssssss-"+
+ "sxxxx.......s-"+
+ "sxxx........s-"+
+ "sxx.........s-"+
+ "sx...sss....s-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "s....sss...xs-"+
+ "s.........xxs-"+
+ "s........xxxs-"+
+ "s.......xxxxs-"+
+ "sssssssssssss-z",
+
+"t160-sssssssssssss-"+
+ "sxxxx.......s-"+
+ "sxxx........s-"+
+ "sxx.........s-"+
+ "sx..........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s..........xs-"+
+ "s.........xxs-"+
+ "s........xxxs-"+
+ "s.......xxxxs-"+
+ "sssssssssssss-z",
+
+"t160-sssssssssssss-"+
+ "s.......xxxxs-"+
+ "s........xxxs-"+
+ "s.........xxs-"+
+ "s..........xs-"+
+ "s...sssss...s-"+
+ "s...sssss...s-"+
+ "s...sssss...s-"+
+ "sx..........s-"+
+ "sxx.........s-"+
+ "sxxx........s-"+
+ "sxxxx.......s-"+
+ "sssssssssssss-z",
+
+"t160-sssssssssssss-"+
+ "s.......xxxxs-"+
+ "s........xxxs-"+
+ "s.........xxs-"+
+ "s....sss...xs-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "sx...sss....s-"+
+ "sxx.........s-"+
+ "sxxx........s-"+
+ "sxxxx.......s-"+
+ "sssssssssssss-z",
+
+"t160-sssssssssssss-"+
+ "s.......xxxxs-"+
+ "s........xxxs-"+
+ "s.........xxs-"+
+ "s..........xs-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "sx..........s-"+
+ "sxx.........s-"+
+ "sxxx........s-"+
+ "sxxxx.......s-"+
+ "sssssssssssss-z",
+
+"t160-sssssssssssss-"+
+ "sxxxx...xxxxs-"+
+ "sxxx..s..xxxs-"+
+ "sss...s...sss-"+
+ "ss....s....ss-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "s.....s.....s-"+
+ "ss....s....ss-"+
+ "sss...s...sss-"+
+ "sxxx..s..xxxs-"+
+ "sxxxx...xxxxs-"+
+ "sssssssssssss-z",
+
+"t160-sssssssssssss-"+
+ "sxxxx...xxxxs-"+
+ "sxxx.....xxxs-"+
+ "sss.......sss-"+
+ "ss.........ss-"+
+ "s..sssssss..s-"+
+ "s..sssssss..s-"+
+ "s..sssssss..s-"+
+ "ss.........ss-"+
+ "sss.......sss-"+
+ "sxxx.....xxxs-"+
+ "sxxxx...xxxxs-"+
+ "sssssssssssss-z",
+
+"t160-sssssssssssss-"+
+ "sxsss...sssxs-"+
+ "sxss.....ssxs-"+
+ "sxs.......sxs-"+
+ "sx.........xs-"+
+ "s....sss....s-"+
+ "s....sss....s-"+
+ "s....sss....s-"+
+ "sx.........xs-"+
+ "sxs.......sxs-"+
+ "sxss.....ssxs-"+
+ "sxsss...sssxs-"+
+ "sssssssssssss-z",
+
+"t160-sssssssssssss-"+
+ "s....xxx....s-"+
+ "s....sss....s-"+
+ "s....sss....s-"+
+ "s....sss....s-"+
+ "s....ssssssxs-"+
+ "s....ssssssxs-"+
+ "s....ssssssxs-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "sssssssssssss-z",
+
+"t160-sssssssssssss-"+
+ "s.s.s.s.s.s.s-"+
+ "ss.s.s.s.s.ss-"+
+ "s.s.s.s.s.s.s-"+
+ "ss.s.s.s.s.ss-"+
+ "s.s.s.s.s.s.s-"+
+ "ss.s.s.s.s.ss-"+
+ "s.s.s.s.s.s.s-"+
+ "ss.s.s.s.s.ss-"+
+ "s.s.s.s.s.s.s-"+
+ "ss.s.s.s.s.ss-"+
+ "s.s.s.s.s.s.s-"+
+ "sssssssssssss-z",
+
+"t160-sssssssssssss-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "ss.s.s.s.s.ss-"+
+ "s.s.s.s.s.s.s-"+
+ "ss.s.s.s.s.ss-"+
+ "s.s.s.s.s.s.s-"+
+ "ss.s.s.s.s.ss-"+
+ "s...........s-"+
+ "sssssssssssss-z",
+
+"t160-sssssssssssss-"+
+ "s...........s-"+
+ "s.s.s.s.s.s.s-"+
+ "ss.s.s.s.s.ss-"+
+ "s.s.s.s.s.s.s-"+
+ "ss.s.s.s.s.ss-"+
+ "s.s.s.s.s.s.s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "sssssssssssss-z",
+
+"t160-sssssssssssss-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...xxxxx...s-"+
+ "ss.s.s.s.s.ss-"+
+ "s.s.s.s.s.s.s-"+
+ "ss.s.s.s.s.ss-"+
+ "s.s.s.s.s.s.s-"+
+ "ss.s.s.s.s.ss-"+
+ "s...........s-"+
+ "sssssssssssss-z",
+
+"t160-sssssssssssss-"+
+ "s...........s-"+
+ "s.s.s.s.s.s.s-"+
+ "ss.s.s.s.s.ss-"+
+ "s.s.s.s.s.s.s-"+
+ "ss.s.s.s.s.ss-"+
+ "s.s.s.s.s.s.s-"+
+ "s...xxxxx...s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "sssssssssssss-z",
+
+"t160-sssssssssssss-"+
+ "s...........s-"+
+ "s.s.s.s.s.s.s-"+
+ "s...........s-"+
+ "s.s.s.s.s.s.s-"+
+ "s...........s-"+
+ "s.s.s.s.s.s.s-"+
+ "s...........s-"+
+ "s.s.s.s.s.s.s-"+
+ "s...........s-"+
+ "s.s.s.s.s.s.s-"+
+ "s...........s-"+
+ "sssssssssssss-z",
+
+"t160-sssssssssssss-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s..sssssss..s-"+
+ "s..s.....s..s-"+
+ "s..s.....s..s-"+
+ "s..s..s..s..s-"+
+ "s..s.....s..s-"+
+ "s..s.....s..s-"+
+ "s..sssssss..s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "sssssssssssss-z",
+
+"t160-sssssssssssss-"+
+ "s...........s-"+
+ "s.sssssssss.s-"+
+ "s.s.......s.s-"+
+ "s.s.sssss.s.s-"+
+ "s.s.sxxxs.s.s-"+
+ "s.s.sxxxs.s.s-"+
+ "s.s.sxxxs.s.s-"+
+ "s.s.sssss.s.s-"+
+ "s.s.......s.s-"+
+ "s.sssssssss.s-"+
+ "s...........s-"+
+ "sssssssssssss-z",
+
+"t136-sssssssssssss-"+
+ "sxx.......xxs-"+
+ "sxsssssssssxs-"+
+ "s.s.......s.s-"+
+ "s.s.......s.s-"+
+ "s.s.sxxxs.s.s-"+
+ "s.s.sxxxs.s.s-"+
+ "s.s.sxxxs.s.s-"+
+ "s.s.......s.s-"+
+ "s.s.......s.s-"+
+ "sxsssssssssxs-"+
+ "sxx.......xxs-"+
+ "sssssssssssss-z",
+
+"t160-sssssssssssss-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "s...........s-"+
+ "sssssssssssss-z",
+
+string.Empty,
+};
+}
