@@ -1719,11 +1719,11 @@ public class MakeCube : MonoBehaviour
 		int cntMaxX = 0 ;
 		int opos = 0;
 		x = 0;
-		cmd = LevelTable0.TabDef0 [rel][0];
+		cmd = LevelTable4.TabDef0 [rel][0];
 		if ( cmd == 116 ) {
 			x = 0;
 			for ( x = 0 ; x < 100 ; x++ ) {
-				cmd = LevelTable0.TabDef0 [rel][x];
+				cmd = LevelTable4.TabDef0 [rel][x];
 				if ( cmd == 45 ){
 					x++;
 					break;
@@ -1733,7 +1733,7 @@ public class MakeCube : MonoBehaviour
 
 		int yMax ;
 		for (yMax = x; yMax < 3000 ; yMax ++ ) {
-			cmd = LevelTable0.TabDef0 [rel][yMax];
+			cmd = LevelTable4.TabDef0 [rel][yMax];
 			switch (cmd) {
 			case 45:
 				cntY++;
@@ -1750,7 +1750,7 @@ public class MakeCube : MonoBehaviour
 
 		ObjExistSpaceAmount = 0;
 		for (y = x; y < 3000 ; y ++ ) {
-			cmd = LevelTable0.TabDef0 [rel][y];
+			cmd = LevelTable4.TabDef0 [rel][y];
 			switch (cmd) {
 			case 45: // ---
 				cntY++;
