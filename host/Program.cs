@@ -118,6 +118,8 @@ public static class Program
 		Camera cam = Make("Main Camera", null).AddComponent<Camera>();
 		MenuScript menu = Make("Scripts", null).AddComponent<MenuScript>();
 		menu._camPlayer = cam;
+		if (PromotionUrl != null)
+			menu.PromotionUrl = PromotionUrl;
 		Make("help", null);
 		GameObject dialog = Make("Menu_Dialog_en", null);
 		foreach (string child in new[] { "mainmenu_logo_en", "mainmenu_logo_zh", "pb_fun_a0", "pb_fun_a1", "pb_fun_b0", "pb_fun_b1",

@@ -12,6 +12,7 @@ public class MenuScript : MonoBehaviour {
 	private bool MyAdsLoadFlag;
 	private bool ShowMyAdsFlag;
 	private string MyAdsUrl;
+	public string PromotionUrl = "http://203.0.113.10/apps/games_angel/promotion/";
 	GUIStyle gs99 = new GUIStyle();
 	static public int RunStep=0;
 	float StartRunTime;
@@ -448,7 +449,7 @@ public class MenuScript : MonoBehaviour {
 
 	IEnumerator GetPhotos()  
 	{ 
-		string url1 = "http://203.0.113.10/apps/games_angel/promotion/pangel.php?type=mjcrush";
+		string url1 = PromotionUrl + "pangel.php?type=mjcrush";
 		string url2 = "&height="+Screen.height+"&width="+Screen.width+"&lang="+Langauge+ "&seque=2900"; 
 		WWW wwwData = new WWW(url1+url2);         
 		yield return wwwData;  
@@ -469,7 +470,7 @@ public class MenuScript : MonoBehaviour {
 			}
 		}
 		if (enable==1) {
-			const string url3 = "http://203.0.113.10/apps/games_angel/promotion/";
+			string url3 = PromotionUrl;
 			WWW www = new WWW(url3+picturestr);         
 			yield return www;         
 			texture2DWeb = www.texture;       

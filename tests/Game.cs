@@ -7,11 +7,14 @@ using Xunit;
 
 static class Game
 {
-	// Starts the program on a fresh PlayerPrefs file and waits for the menu.
-	public static void Start(string prefs = "")
+	// Starts the program on a fresh PlayerPrefs file, as --prefs and --promotion set it, and waits
+	// for the menu.
+	public static void Start(string prefs = "", string promotion = null)
 	{
 		PlayerPrefs.filePath = Path.GetTempFileName();
 		File.WriteAllText(PlayerPrefs.filePath, prefs);
+		Program.PromotionUrl = promotion;
+		Application.internetReachability = promotion == null ? NetworkReachability.NotReachable : NetworkReachability.ReachableViaLocalAreaNetwork;
 		Program.Start();
 		Player.RunSeconds(2f);
 		Assert.Equal("Menu", Player.sceneName);
