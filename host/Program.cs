@@ -96,6 +96,9 @@ public static class Program
 				text += " text \"" + mesh.text + "\"";
 			if (go.assetPath != null)
 				text += " shows " + go.assetPath;
+			LineRenderer line = go.GetComponent<LineRenderer>();
+			if (line != null && line.enabled)
+				text += " line " + string.Join(" ", line.positions);
 			Console.WriteLine(text);
 		}
 	}
@@ -139,6 +142,7 @@ public static class Program
 			f.SetValue(play, tex);
 		}
 		scripts.AddComponent<MakeCube>();
+		scripts.AddComponent<DrawLineScript>();
 		scripts.AddComponent<DebugMessScript>();
 		GameObject mess = Make("LevelMess", null);
 		mess.AddComponent<PlayHintLevelMess>();

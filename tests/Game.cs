@@ -1,5 +1,7 @@
 // Drives the host's own scenes through the stand-in's player loop, as a player would.
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -34,5 +36,44 @@ static class Game
 		Tap("Menu_Dialog_en/" + button);
 		Player.RunSeconds(6f);
 		Assert.Equal("MainGame", Player.sceneName);
+	}
+
+	public static MakeCube Cube { get { return GameObject.Find("Scripts").GetComponent<MakeCube>(); } }
+
+	// A private field or method of a script, for what a player sees but the stand-in does not show.
+	public static T Field<T>(object script, string name)
+	{
+		return (T)script.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(script);
+	}
+
+	public static object Call(object script, string name, params object[] args)
+	{
+		return script.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(script, args);
+	}
+
+	// The tile on layer 0 at cell (x, y), by its MJ:count:x:y name.
+	public static GameObject TileAt(int x, int y)
+	{
+		return Player.ActiveObjects.Single(o => o.name.StartsWith("MJ:") && o.name.EndsWith(":" + x + ":" + y));
+	}
+
+	// Taps two tiles as a player would, a moment apart.
+	public static void TapTiles(GameObject first, GameObject second)
+	{
+		Player.Tap(first);
+		Player.RunSeconds(0.2f);
+		Player.Tap(second);
+	}
+
+	// The cells of every pair of equal tiles on layer 0, as the board holds them.
+	public static int[][] EqualPairs()
+	{
+		int[,,] idx = Field<int[,,]>(Cube, "childCubeObjIdx");
+		int[,,] type = Field<int[,,]>(Cube, "childCubeObjType");
+		var cells = from x in Enumerable.Range(0, MakeCube.DefMaxX + 1) from y in Enumerable.Range(0, MakeCube.DefMaxY + 1)
+			where idx[x, y, 0] > 0 && idx[x, y, 0] < 5000 select new[] { x, y };
+		return (from a in cells from b in cells
+			where (a[0] < b[0] || a[0] == b[0] && a[1] < b[1]) && type[a[0], a[1], 0] == type[b[0], b[1], 0]
+			select new[] { a[0], a[1], b[0], b[1] }).ToArray();
 	}
 }

@@ -99,6 +99,15 @@ namespace UnityEngine
 		}
 	}
 
+	public class LineRenderer : Renderer
+	{
+		public bool enabled = true;
+		// The points the line is drawn through.
+		public Vector3[] positions { get; private set; } = new Vector3[0];
+		public void SetVertexCount(int count) { positions = new Vector3[count]; }
+		public void SetPosition(int index, Vector3 position) { positions[index] = position; }
+	}
+
 	public class ParticleSystem : Component
 	{
 		public float startLifetime;
