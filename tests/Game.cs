@@ -76,4 +76,37 @@ static class Game
 			where (a[0] < b[0] || a[0] == b[0] && a[1] < b[1]) && type[a[0], a[1], 0] == type[b[0], b[1], 0]
 			select new[] { a[0], a[1], b[0], b[1] }).ToArray();
 	}
+
+	// Leaves only the tiles given as {x, y, face} on layer 0, as if the others had been matched.
+	public static void Board(params int[][] tiles)
+	{
+		int[,,] idx = Field<int[,,]>(Cube, "childCubeObjIdx");
+		int[,,] type = Field<int[,,]>(Cube, "childCubeObjType");
+		GameObject[] objects = Field<GameObject[]>(Cube, "childCubeObject");
+		for (int x = 0; x < 50; x++)
+			for (int y = 0; y < 50; y++) {
+				if (idx[x, y, 0] <= 0 || idx[x, y, 0] >= 5000)
+					continue;
+				int[] keep = tiles.FirstOrDefault(t => t[0] == x && t[1] == y);
+				if (keep != null) {
+					type[x, y, 0] = keep[2];
+				} else {
+					UnityEngine.Object.Destroy(objects[idx[x, y, 0]]);
+					idx[x, y, 0] = -1;
+				}
+			}
+		PlayScript.CardAmount = tiles.Length;
+		Player.Frame();
+	}
+
+	// The label or button that the last frame drew with this background.
+	public static GUI.Drawn Drawn(string background)
+	{
+		return GUI.drawn.SingleOrDefault(d => d.background == background);
+	}
+
+	public static void ClickOn(GUI.Drawn drawn)
+	{
+		Player.Click(drawn.rect.x + drawn.rect.width / 2, drawn.rect.y + drawn.rect.height / 2);
+	}
 }
