@@ -12,8 +12,6 @@ public static class Program
 
 	public static int Main(string[] args)
 	{
-		PlayerPrefs.filePath = "PlayerPrefs.txt";
-		Application.internetReachability = NetworkReachability.NotReachable;
 		for (int i = 0; i + 1 < args.Length; i += 2) {
 			switch (args[i]) {
 			case "--screen":

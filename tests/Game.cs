@@ -38,6 +38,15 @@ static class Game
 		Assert.Equal("MainGame", Player.sceneName);
 	}
 
+	// Continues the level saved in the PlayerPrefs given.
+	public static void Continue(string prefs)
+	{
+		Start(prefs);
+		Tap("Menu_Dialog_en/pb_fun_p0");
+		Player.RunSeconds(6f);
+		Assert.Equal("MainGame", Player.sceneName);
+	}
+
 	public static MakeCube Cube { get { return GameObject.Find("Scripts").GetComponent<MakeCube>(); } }
 
 	// A private field or method of a script, for what a player sees but the stand-in does not show.

@@ -58,9 +58,7 @@ public class MenuTests
 	[Fact]
 	public void ContinueLoadsTheSavedLevelWithTheSavedScore()
 	{
-		Game.Start("CurrentLevel=2\nCurrentThemes=1\nCurrentScore=40\n");
-		Game.Tap("Menu_Dialog_en/pb_fun_p0");
-		Player.RunSeconds(6f);
+		Game.Continue("CurrentLevel=2\nCurrentThemes=1\nCurrentScore=40\n");
 		Assert.Contains(GUI.drawn, d => d.text == "2-3");
 		Assert.Contains(GUI.drawn, d => d.text == "40");
 		Assert.Equal(4, MenuScript.HintCount);

@@ -151,9 +151,7 @@ public class PlayTests
 	[Fact]
 	public void TheLastLevelShowsTheFinalDialogAndKeepsTheRecord()
 	{
-		Game.Start("CurrentLevel=4\nCurrentThemes=0\nCurrentScore=30\n");
-		Game.Tap("Menu_Dialog_en/pb_fun_p0");
-		Player.RunSeconds(6f);
+		Game.Continue("CurrentLevel=4\nCurrentThemes=0\nCurrentScore=30\n");
 		Assert.Contains(GUI.drawn, d => d.text == "1-5");
 		ClearLevel();
 		Player.RunSeconds(6f);
@@ -172,9 +170,7 @@ public class PlayTests
 	[Fact]
 	public void WhenTheTimeRunsOutTheGameIsOver()
 	{
-		Game.Start("CurrentLevel=2\nCurrentThemes=0\nCurrentScore=20\n");
-		Game.Tap("Menu_Dialog_en/pb_fun_p0");
-		Player.RunSeconds(6f);
+		Game.Continue("CurrentLevel=2\nCurrentThemes=0\nCurrentScore=20\n");
 		Assert.Null(GameObject.Find("DialogGameOver"));
 		Player.RunSeconds(360f);
 		Assert.NotNull(GameObject.Find("DialogGameOver"));

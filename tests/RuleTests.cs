@@ -37,9 +37,8 @@ public class RuleTests
 	[Fact]
 	public void ALowerScoreKeepsTheBestScore()
 	{
-		Game.Start("CurrentLevel=2\nCurrentThemes=0\nCurrentScore=20\nRecordMaxScore0=50\n");
-		Game.Tap("Menu_Dialog_en/pb_fun_p0");
-		Player.RunSeconds(366f);
+		Game.Continue("CurrentLevel=2\nCurrentThemes=0\nCurrentScore=20\nRecordMaxScore0=50\n");
+		Player.RunSeconds(360f);
 		Assert.NotNull(GameObject.Find("DialogGameOver"));
 		Assert.Equal(50, PlayerPrefs.GetInt("RecordMaxScore0"));
 	}
