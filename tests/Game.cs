@@ -60,6 +60,13 @@ static class Game
 		return script.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(script, args);
 	}
 
+	// What MakeCube's own path rule says of the tiles at cells {x1, y1, x2, y2}: 2 for neighbours, 1
+	// for a path of at most two turns, 0 for none. It takes (y, x) pairs, the second tile first.
+	public static int CaleMatch(params int[] cells)
+	{
+		return (int)Call(Cube, "CaleMatch", cells[3], cells[2], cells[1], cells[0]);
+	}
+
 	// The tile on layer 0 at cell (x, y), by its MJ:count:x:y name.
 	public static GameObject TileAt(int x, int y)
 	{

@@ -9,7 +9,7 @@ public class LineTests
 	{
 		Game.NewGame("pb_fun_a0");
 		// Two equal tiles in no common row or column that the board joins: the path has corners.
-		int[] pair = Game.EqualPairs().First(p => p[0] != p[2] && p[1] != p[3] && (int)Game.Call(Game.Cube, "CaleMatch", p[3], p[2], p[1], p[0]) == 1);
+		int[] pair = Game.EqualPairs().First(p => p[0] != p[2] && p[1] != p[3] && Game.CaleMatch(p) == 1);
 		GameObject first = Game.TileAt(pair[0], pair[1]);
 		GameObject second = Game.TileAt(pair[2], pair[3]);
 		Vector3 from = first.transform.position, to = second.transform.position;

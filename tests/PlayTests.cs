@@ -6,7 +6,7 @@ public class PlayTests
 {
 	static int[] Matchable()
 	{
-		return Game.EqualPairs().First(p => (int)Game.Call(Game.Cube, "CaleMatch", p[3], p[2], p[1], p[0]) >= 1);
+		return Game.EqualPairs().First(p => Game.CaleMatch(p) >= 1);
 	}
 
 	static void Match(int[] pair)
@@ -65,7 +65,7 @@ public class PlayTests
 		int[,,] type = Game.Field<int[,,]>(Game.Cube, "childCubeObjType");
 		// An equal tile with no path of two turns: both stay, 5 s off the bar, and the second is
 		// the pick now.
-		int[] blocked = Game.EqualPairs().First(p => (int)Game.Call(Game.Cube, "CaleMatch", p[3], p[2], p[1], p[0]) == 0);
+		int[] blocked = Game.EqualPairs().First(p => Game.CaleMatch(p) == 0);
 		GameObject a = Game.TileAt(blocked[2], blocked[3]);
 		Game.TapTiles(Game.TileAt(blocked[0], blocked[1]), a);
 		Player.RunSeconds(0.2f);
@@ -103,7 +103,7 @@ public class PlayTests
 		Assert.Equal(2, hints.Length);
 		Vector3[] at = { hints[0].transform.position, hints[1].transform.position };
 		int[] pair = Game.EqualPairs().Single(p => at.Contains(Game.TileAt(p[0], p[1]).transform.position) && at.Contains(Game.TileAt(p[2], p[3]).transform.position));
-		Assert.True((int)Game.Call(Game.Cube, "CaleMatch", pair[3], pair[2], pair[1], pair[0]) >= 1);
+		Assert.True(Game.CaleMatch(pair) >= 1);
 		Assert.Equal(10f, PlayScript.DecProgressTime);
 		Assert.Equal(0, MenuScript.HintCount);
 		Assert.Null(Game.Drawn("myGUI_Hint"));
@@ -121,7 +121,7 @@ public class PlayTests
 		Assert.Equal(0, PlayScript.enPairAmounmt);
 		Player.RunSeconds(1.5f);
 		Assert.True(PlayScript.enPairAmounmt >= 1);
-		Assert.Contains(Game.EqualPairs(), p => (int)Game.Call(Game.Cube, "CaleMatch", p[3], p[2], p[1], p[0]) >= 1);
+		Assert.Contains(Game.EqualPairs(), p => Game.CaleMatch(p) >= 1);
 	}
 
 	// Clears the level with its last pair and returns the time left when it went.
