@@ -341,6 +341,7 @@ public class MakeCube : MonoBehaviour
 			RunStep ++;
 			break;
 		case 10002:
+			if (RunTime > 0.0f) break;
 			PlayScript.FinalFlag = 2;
 			RunTime = 0.10f; 
 			RunStep ++;

@@ -453,6 +453,7 @@ public class MenuScript : MonoBehaviour {
 		string url2 = "&height="+Screen.height+"&width="+Screen.width+"&lang="+Langauge+ "&seque=2900"; 
 		WWW wwwData = new WWW(url1+url2);         
 		yield return wwwData;  
+		if (!string.IsNullOrEmpty(wwwData.error)) yield break;
 		string json = wwwData.text;
 		JsonData jsonData = JsonMapper.ToObject (json);
 		int enable = (int)jsonData["enable"];
@@ -473,6 +474,7 @@ public class MenuScript : MonoBehaviour {
 			string url3 = PromotionUrl;
 			WWW www = new WWW(url3+picturestr);         
 			yield return www;         
+			if (!string.IsNullOrEmpty(www.error)) yield break;
 			texture2DWeb = www.texture;       
 			gs99.normal.background = (Texture2D)texture2DWeb;
 			MyAdsLoadFlag = true;
