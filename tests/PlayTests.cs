@@ -148,6 +148,16 @@ public class PlayTests
 		Assert.Contains(GUI.drawn, d => d.text == score.ToString());
 	}
 
+	// The saved level and score are cleared, and the dialog's pb_again deals the first level.
+	static void PlaysAgainFromTheFirstLevel(string dialog)
+	{
+		Assert.Equal(0, PlayerPrefs.GetInt("CurrentLevel"));
+		Assert.Equal(0, PlayerPrefs.GetInt("CurrentScore"));
+		Game.Tap(dialog + "/pb_again");
+		Player.RunSeconds(6f);
+		Assert.Contains(GUI.drawn, d => d.text == "1-1");
+	}
+
 	[Fact]
 	public void TheLastLevelShowsTheFinalDialogAndKeepsTheRecord()
 	{
@@ -160,11 +170,7 @@ public class PlayTests
 		Assert.Equal(score.ToString(), GameObject.Find("DialogFinal/RecordText2").GetComponent<TextMesh>().text);
 		Assert.Equal(score, PlayerPrefs.GetInt("RecordMaxScore0"));
 		Assert.Equal(1, PlayerPrefs.GetInt("RecordMaxCount0"));
-		Assert.Equal(0, PlayerPrefs.GetInt("CurrentLevel"));
-		Assert.Equal(0, PlayerPrefs.GetInt("CurrentScore"));
-		Game.Tap("DialogFinal/pb_again");
-		Player.RunSeconds(6f);
-		Assert.Contains(GUI.drawn, d => d.text == "1-1");
+		PlaysAgainFromTheFirstLevel("DialogFinal");
 	}
 
 	[Fact]
@@ -175,11 +181,7 @@ public class PlayTests
 		Player.RunSeconds(360f);
 		Assert.NotNull(GameObject.Find("DialogGameOver"));
 		Assert.Equal(20, PlayerPrefs.GetInt("RecordMaxScore0"));
-		Assert.Equal(0, PlayerPrefs.GetInt("CurrentLevel"));
-		Assert.Equal(0, PlayerPrefs.GetInt("CurrentScore"));
-		Game.Tap("DialogGameOver/pb_again");
-		Player.RunSeconds(6f);
-		Assert.Contains(GUI.drawn, d => d.text == "1-1");
+		PlaysAgainFromTheFirstLevel("DialogGameOver");
 		Assert.Equal(0, PlayScript.CurrentScore);
 	}
 
