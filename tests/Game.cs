@@ -47,6 +47,20 @@ static class Game
 		Assert.Equal("MainGame", Player.sceneName);
 	}
 
+	// What the program prints while the action runs.
+	public static string Output(System.Action action)
+	{
+		TextWriter console = System.Console.Out;
+		StringWriter output = new StringWriter();
+		System.Console.SetOut(output);
+		try {
+			action();
+		} finally {
+			System.Console.SetOut(console);
+		}
+		return output.ToString();
+	}
+
 	public static MakeCube Cube { get { return GameObject.Find("Scripts").GetComponent<MakeCube>(); } }
 
 	// A private field or method of a script, for what a player sees but the stand-in does not show.

@@ -58,16 +58,11 @@ public class PromotionTests
 			Assert.Equal(new[] { "pangel.php", "promo.png" }, server.requests);
 			GUI.Drawn button = Assert.Single(GUI.drawn, d => d.kind == "button");
 			Assert.Equal("[120,0 480x160]", button.rect.ToString());
-			TextWriter console = Console.Out;
-			StringWriter output = new StringWriter();
-			Console.SetOut(output);
-			try {
+			string output = Game.Output(() => {
 				Player.Click(360f, 80f);
 				Player.RunSeconds(0.1f);
-			} finally {
-				Console.SetOut(console);
-			}
-			Assert.Contains("OpenURL http://127.0.0.1/promotion.html", output.ToString());
+			});
+			Assert.Contains("OpenURL http://127.0.0.1/promotion.html", output);
 		}
 	}
 
