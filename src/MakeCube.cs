@@ -210,15 +210,12 @@ public class MakeCube : MonoBehaviour
 		// 0.10 row offset. Narrower screens use 0.15.
 		if (RateHW >= 0.74f) {
 			ScrOffsetY = 0.10f;
-			Vector3 off = new Vector3(0,5.8f,0);
 			Debug.Log("iPad X??"+DefMaxX);
 		} else if (RateHW >= 0.63f) {
 			ScrOffsetY = 0.10f;
 			Debug.Log("iphone4 X13");
-			Vector3 offPos = new Vector3(0,5.6f,0);
 		} else {
 			ScrOffsetY = 0.15f;
-			Vector3 offPos = new Vector3(0,6.0f,0);
 		}
 
 	}
@@ -285,8 +282,7 @@ public class MakeCube : MonoBehaviour
 					float step = 0.5f * Time.deltaTime;
 					ExtObject[i].transform.position = Vector3.MoveTowards(ExtObject[i].transform.position, ExtObjectNewPos[i], step );
 					if ( ExtObjectTime[i] < 0.4f ) {
-						Vector4 _color = new Vector4(0.0f,0.0f,0.0f,0.0f);
-						_color = ExtObject[i].GetComponent<Renderer>().material.color;
+						Vector4 _color = ExtObject[i].GetComponent<Renderer>().material.color;
 						_color.w -= 0.03f;
 						ExtObject[i].GetComponent<Renderer>().material.color = _color;
 					}
@@ -646,14 +642,8 @@ public class MakeCube : MonoBehaviour
 		Object loadModel = null;
 		Vector3 posloc;
 		int mats ;
-		int x , y ;
+		int x ;
 		string str = string.Empty;
-		int yMax = DefMaxY / 2 ;
-		int yidx;
-		int yid2;
-
-		statey = CaleLocPointY (rey);
-		stateh = -0.188f*page;
 
 		// Every tile is first created at the cell (6, 6) position at height 0. RandomStartup later
 		// gives each one its real slot, and MoveRandom flies them out.
@@ -662,7 +652,6 @@ public class MakeCube : MonoBehaviour
 
 		statex = CaleLocPointX (6);
 		mats = TabDefBuf[count];
-		str = string.Empty;
 		for (x = 0 ; x < MaxCardStyle; x++ ) {
 			if (TabDefInit[x] == mats) {
 				str = TabDefName [x];
@@ -691,8 +680,6 @@ public class MakeCube : MonoBehaviour
 		float stateh ;
 		Object loadModel = null;
 		Vector3 posloc;
-		int mats ;
-		int x , y ;
 		string str = "MjboxSpace";
 		statey = CaleLocPointY (rey);
 		stateh = 0.0f;
@@ -721,8 +708,6 @@ public class MakeCube : MonoBehaviour
 		float stateh ;
 		Object loadModel = null;
 		Vector3 posloc;
-		int mats ;
-		int x , y ;
 		string str = "MjboxSpace";
 		statey = CaleLocPointY (rey);
 		stateh = -0.05f;
@@ -749,11 +734,8 @@ public class MakeCube : MonoBehaviour
 	void CreateMaskCube () {
 		float statex ;
 		float statey ;
-		float stateh ;
 		Object loadModel = null;
 		Vector3 posloc;
-		int mats ;
-		int x , y ;
 
 		statex = CaleLocPointX (0);
 		statey = CaleLocPointY (0);
@@ -849,9 +831,7 @@ public class MakeCube : MonoBehaviour
 		for (int page = 0 ; page < 5 ; page++ ) {
 			for (j = 0 ; j < DefMaxY; j++ ) {
 				float locy = CaleLocPointY(j);
-				float locz = 0.0f;
-				locy = CaleLocPointY (j);
-				locz = -0.188f * page;
+				float locz = -0.188f * page;
 
 				for ( i = 0 ; i < DefMaxX ; i++ ) {
 					float locx = CaleLocPointX( i )  ;
@@ -1281,7 +1261,6 @@ public class MakeCube : MonoBehaviour
 		j =  str.IndexOf (':', i+1);
 		k =  str.IndexOf (':', j+1);
 
-		tks = str.Substring(0,i);
 		tks = str.Substring(i+1);
 		int x0 = tks [0] - '0';
 		if ( tks [1] >= '0' && tks [1] <= '9' ) {
@@ -1309,12 +1288,8 @@ public class MakeCube : MonoBehaviour
 		float stateh ;
 		Object loadModel = null;
 		Vector3 posloc;
-		int mats ;
-		int x , y ;
+		int x ;
 		string str = string.Empty;
-		int yMax = DefMaxY / 2 ;
-		int yidx;
-		int yid2;
 		// Counts below 2 give nothing. From 2 to 8 the bonus rises 5, 10, 20, 30, 50, 75, 100, and
 		// higher counts stay at 100. The popup goes in the first free of 200 slots.
 		if ( count < 2 ) {
@@ -1323,9 +1298,7 @@ public class MakeCube : MonoBehaviour
 		statey = CaleLocPointY (rey);
 		stateh = 1.2f;
 		statex = CaleLocPointFX (rex);
-		mats = TabDefBuf[count];
 		statey += 0.2f;
-		str = string.Empty;
 		int msg = 0;
 		switch (count) {
 		case 2:
@@ -1714,7 +1687,6 @@ public class MakeCube : MonoBehaviour
 		int i;
 		int cmd = 0 ;
 		i = 0 ;
-		string qlk;
 		int x,y ;
 		int cntY = 0;
 		int cntMaxX = 0 ;
@@ -1804,7 +1776,6 @@ public class MakeCube : MonoBehaviour
 		int i;
 		int cmd = 0 ;
 		i = 0 ;
-		string qlk;
 		int x,y ;
 		int cntY = 0;
 		int cntMaxX = 0 ;
@@ -1892,7 +1863,6 @@ public class MakeCube : MonoBehaviour
 		int i;
 		int cmd = 0 ;
 		i = 0 ;
-		string qlk;
 		int x,y ;
 		int cntY = 0;
 		int cntMaxX = 0 ;
@@ -1979,7 +1949,6 @@ public class MakeCube : MonoBehaviour
 		int i;
 		int cmd = 0 ;
 		i = 0 ;
-		string qlk;
 		int x,y ;
 		int cntY = 0;
 		int cntMaxX = 0 ;

@@ -595,7 +595,6 @@ public class PlayScript : MonoBehaviour {
 		//
 		GUI.Label(new Rect(GuiBarBackTitleStartX, GuiBarBackTitleStartY, GuiBarBackTitleWidth, GuiBarBackTitleHeight), string.Empty, gsProgressBarBack);
 		//
-		TimeSpan timeSpan;
 		if(FinalFlag == 0){
 			float trun = Time.time - StartRunTime;
 			//
@@ -603,8 +602,6 @@ public class PlayScript : MonoBehaviour {
 				CurrentRunTime = trun;
 			}
 		}
-		//
-		timeSpan = TimeSpan.FromSeconds(CurrentRunTime);
 		//
 		ProgressBarVal = 1.0f - (CurrentRunTime + DecProgressTime) / PlayScript.DefAllRunTime;
 		if(ProgressBarVal <= 0f){
@@ -636,8 +633,6 @@ public class PlayScript : MonoBehaviour {
 			// countdown.
 			StartRunTime = Time.time;
 		}
-		//
-		int idx = SelLevel1;
 		//
 		if(StartRunFlag){
 			Checkray();
