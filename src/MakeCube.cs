@@ -170,7 +170,7 @@ public class MakeCube : MonoBehaviour
 	/// This sets RunStep 1000 so the real setup runs in Update once the 0.2 s RunTime has elapsed.
 	/// </summary>
 	void Start0 () {
-		RateHW = (float)Screen.width/(float)Screen.height;
+		RateHW = (float)Screen.width/Screen.height;
 
 		ScriptsManager = GameObject.Find ("Scripts");
 

@@ -103,7 +103,7 @@ public class MenuScript : MonoBehaviour {
 		Scale *= DevScale;
 		Scale2 *= DevScale;
 
-		RateHW = (float)Screen.width/(float)Screen.height;
+		RateHW = (float)Screen.width/Screen.height;
 		NowToDay = DateTime.Now.Day;
 		Debug.Log ("now Day = " + NowToDay);
 
@@ -476,7 +476,7 @@ public class MenuScript : MonoBehaviour {
 			yield return www;         
 			if (!string.IsNullOrEmpty(www.error)) yield break;
 			texture2DWeb = www.texture;       
-			gs99.normal.background = (Texture2D)texture2DWeb;
+			gs99.normal.background = texture2DWeb;
 			MyAdsLoadFlag = true;
 			Debug.Log("picture = "+texture2DWeb.width+" "+texture2DWeb.height);
 		}    

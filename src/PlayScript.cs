@@ -157,16 +157,16 @@ public class PlayScript : MonoBehaviour {
 		//
 		CubeManager = GameObject.Find ("Scripts");
 		//
-		DevScale = (float)Screen.width / 720.0f;
+		DevScale = Screen.width / 720.0f;
 		// DevScale and DevVScale map a 720x1280 reference; ScaleRateX and ScaleRateY map a
 		// 1080x1920 reference. A 1440-wide screen gives DevScale 2.0 and ScaleRateX about 1.33.
-		DevVScale = (float)Screen.height / 1280.0f;
+		DevVScale = Screen.height / 1280.0f;
 		// Width over height picks the layout: 768x1024 gives 0.75 and takes the wider-aspect
 		// branch, 1080x1920 gives 0.5625 and takes the other.
-		RateHW = (float)Screen.width / (float)Screen.height;
+		RateHW = (float)Screen.width / Screen.height;
 		//
-        ScaleRateX = (float)Screen.width / 1080.0f;
-        ScaleRateY = (float)Screen.height / 1920.0f;
+        ScaleRateX = Screen.width / 1080.0f;
+        ScaleRateY = Screen.height / 1920.0f;
 		//
 		SelThemes = MenuScript.SelThemes;
 		//
@@ -206,7 +206,7 @@ public class PlayScript : MonoBehaviour {
 			//
 			GuiScoreTitleWidth = Screen.width;
 			// Top bar height keeps a 1080:200 ratio to width, so 720 wide gives about 133 px.
-			GuiScoreTitleHeight = (float)Screen.width / 1080.0f * 200.0f;
+			GuiScoreTitleHeight = Screen.width / 1080.0f * 200.0f;
 			GuiScoreTitleStartX = 0.0f;
 			GuiScoreTitleStartY = 0.0f;
 			//
@@ -252,14 +252,14 @@ public class PlayScript : MonoBehaviour {
 			gsBottomBar.normal.background = myGUI_BottomBar1080;
 			//
 			GuiScoreTitleWidth = Screen.width;
-			GuiScoreTitleHeight = (float)Screen.width / 1080.0f * 200.0f;
+			GuiScoreTitleHeight = Screen.width / 1080.0f * 200.0f;
 			GuiScoreTitleStartX = 0.0f;
 			GuiScoreTitleStartY = 0.0f;
 			//
 			gsProgressBar.normal.background = UiProgressBarObject;
 			gsProgressBarBack.normal.background = UiProgressBarBackObject;
 			GuiScoreTitleWidth = Screen.width;
-			GuiScoreTitleHeight = (float)Screen.width / 1080.0f * 200.0f;
+			GuiScoreTitleHeight = Screen.width / 1080.0f * 200.0f;
 			GuiScoreTitleStartX = 0.0f;
 			GuiScoreTitleStartY = 0.0f;
 			//
