@@ -519,31 +519,31 @@ public class MakeCube : MonoBehaviour
 		// and anything larger gives × 8 (272 entries). Only the first CardDefAmount entries are
 		// shuffled and dealt, so smaller layouts use a random subset of the deck.
 		if (CardDefAmount <= 136 ) {
-			for (i = 0 ; i < 34 ; i++ ) {
+			for (i = 0 ; i < MaxCardStyle ; i++ ) {
 				TabDefBuf [cnt++] = TabDefBufx[i];
 				TabDefBuf [cnt++] = TabDefBufx[i];
 				TabDefBuf [cnt++] = TabDefBufx[i];
 				TabDefBuf [cnt++] = TabDefBufx[i];
 			}
 		} else if (CardDefAmount <= 204 ) {
-			for (i = 0 ; i < 34 ; i++ ) {
+			for (i = 0 ; i < MaxCardStyle ; i++ ) {
 				TabDefBuf [cnt++] = TabDefBufx[i];
 				TabDefBuf [cnt++] = TabDefBufx[i];
 				TabDefBuf [cnt++] = TabDefBufx[i];
 				TabDefBuf [cnt++] = TabDefBufx[i];
 			}
-			for (i = 0 ; i < 34 ; i++ ) {
+			for (i = 0 ; i < MaxCardStyle ; i++ ) {
 				TabDefBuf [cnt++] = TabDefBufx[i];
 				TabDefBuf [cnt++] = TabDefBufx[i];
 			}
 		} else { 
-			for (i = 0 ; i < 34 ; i++ ) {
+			for (i = 0 ; i < MaxCardStyle ; i++ ) {
 				TabDefBuf [cnt++] = TabDefBufx[i];
 				TabDefBuf [cnt++] = TabDefBufx[i];
 				TabDefBuf [cnt++] = TabDefBufx[i];
 				TabDefBuf [cnt++] = TabDefBufx[i];
 			}
-			for (i = 0 ; i < 34 ; i++ ) {
+			for (i = 0 ; i < MaxCardStyle ; i++ ) {
 				TabDefBuf [cnt++] = TabDefBufx[i];
 				TabDefBuf [cnt++] = TabDefBufx[i];
 				TabDefBuf [cnt++] = TabDefBufx[i];

@@ -125,18 +125,18 @@ public class MenuScript : MonoBehaviour {
 			UiTitleLogoZhObject.SetActive(false);
 		}
 
-		DialogMenuObjectA = GameObject.Find(DefPbDialogName+"/pb_fun_a0");
-		DialogMenuObjectA1 = GameObject.Find(DefPbDialogName+"/pb_fun_a1");
-		DialogMenuObjectB = GameObject.Find(DefPbDialogName+"/pb_fun_b0");
-		DialogMenuObjectB1 = GameObject.Find(DefPbDialogName+"/pb_fun_b1");
-		DialogMenuObjectC = GameObject.Find(DefPbDialogName+"/pb_fun_c0");
-		DialogMenuObjectC1 = GameObject.Find(DefPbDialogName+"/pb_fun_c1");
-		DialogMenuObjectD = GameObject.Find(DefPbDialogName+"/pb_fun_d0");
-		DialogMenuObjectD1 = GameObject.Find(DefPbDialogName+"/pb_fun_d1");
-		DialogMenuObjectP = GameObject.Find(DefPbDialogName+"/pb_fun_p0");
-		DialogMenuObjectP1 = GameObject.Find(DefPbDialogName+"/pb_fun_p1");
-		DialogMenuObjectX = GameObject.Find(DefPbDialogName+"/pb_fun_x0");
-		DialogMenuObjectX1 = GameObject.Find(DefPbDialogName+"/pb_fun_x1");
+		DialogMenuObjectA = GameObject.Find(DefPbDialogName+"/"+DefPbNameA0);
+		DialogMenuObjectA1 = GameObject.Find(DefPbDialogName+"/"+DefPbNameA1);
+		DialogMenuObjectB = GameObject.Find(DefPbDialogName+"/"+DefPbNameB0);
+		DialogMenuObjectB1 = GameObject.Find(DefPbDialogName+"/"+DefPbNameB1);
+		DialogMenuObjectC = GameObject.Find(DefPbDialogName+"/"+DefPbNameC0);
+		DialogMenuObjectC1 = GameObject.Find(DefPbDialogName+"/"+DefPbNameC1);
+		DialogMenuObjectD = GameObject.Find(DefPbDialogName+"/"+DefPbNameD0);
+		DialogMenuObjectD1 = GameObject.Find(DefPbDialogName+"/"+DefPbNameD1);
+		DialogMenuObjectP = GameObject.Find(DefPbDialogName+"/"+DefPbNameP0);
+		DialogMenuObjectP1 = GameObject.Find(DefPbDialogName+"/"+DefPbNameP1);
+		DialogMenuObjectX = GameObject.Find(DefPbDialogName+"/"+DefPbNameX0);
+		DialogMenuObjectX1 = GameObject.Find(DefPbDialogName+"/"+DefPbNameX1);
 		newPos = new Vector3(0.0F, 10.0F, 0.0F);
 		DialogMenuObject.transform.position = newPos;
 		if(SelLevel<=0){
