@@ -9,7 +9,7 @@ public class MakeCube : MonoBehaviour
 	private float MasterStepX = 0.272f;
 	private float MasterStepY = 0.3720f;
 	private float MasterStepZ = 0.187f;
-	public static int enPairAmounmt = 0;
+	public static int enPairAmount = 0;
 	private int enPairHitX1 = -1;
 	private int enPairHitY1 = -1;
 	private int enPairHitX2 = -1;
@@ -250,7 +250,7 @@ public class MakeCube : MonoBehaviour
 	/// </summary>
 	void RandomStartup1 () {
 		RandomStartup(true) ;
-		PlayScript.enPairAmounmt = CheckEnPairAmount();
+		PlayScript.enPairAmount = CheckEnPairAmount();
 		int i;
 		int cnt = 0;
 		for (i = 0 ; i < 200 ; i++) {
@@ -261,7 +261,7 @@ public class MakeCube : MonoBehaviour
 			}
 		}
 		Debug.Log("CheckEnPairAmount : "+i);
-		PlayScript.enPairAmounmt = cnt;
+		PlayScript.enPairAmount = cnt;
 		BusyTime = 2.50f;
 	}
 	void Update () {
@@ -408,7 +408,7 @@ public class MakeCube : MonoBehaviour
 			StartCheckEnPairAmountTime -= Time.deltaTime;
 			if ( StartCheckEnPairAmountTime <= 0.0f ) {
 				cnt = CheckEnPairAmount() ;
-				PlayScript.enPairAmounmt = cnt;
+				PlayScript.enPairAmount = cnt;
 				// With no matchable pair left, the selection is cleared and an automatic reshuffle
 				// starts after 1.5 s. Input stays blocked for 2 s.
 				if ( cnt == 0 ) {
@@ -480,14 +480,14 @@ public class MakeCube : MonoBehaviour
 		if ( RepTime > 0.0f) {
 			RepTime -= Time.deltaTime ;
 			if (RepTime <= 0.0f) {
-				// Up to 100 reshuffles are tried. If none yields a pair, enPairAmounmt keeps its
+				// Up to 100 reshuffles are tried. If none yields a pair, enPairAmount keeps its
 				// last value.
 				for (int j = 0 ; j < 100 ; j++ ) {
 					RandomStartup(false) ;
 					cnt = CheckEnPairAmount() ;
 					Debug.Log("count : "+j+" "+cnt );
 					if ( cnt > 0 ) {
-						PlayScript.enPairAmounmt = cnt;
+						PlayScript.enPairAmount = cnt;
 						break;
 					}
 				}
@@ -998,7 +998,7 @@ public class MakeCube : MonoBehaviour
 	/// progress time and is refused while busy or with no pair.
 	/// </summary>
 	void SetHint (int rei ) {
-		if (PlayScript.enPairAmounmt == 0 ) return ;
+		if (PlayScript.enPairAmount == 0 ) return ;
 		if (BusyTime > 0.0f) return;
 		if (ShowHintTime > 0.0f ) return;
 
@@ -1185,7 +1185,7 @@ public class MakeCube : MonoBehaviour
 					// end-of-level test are skipped for this move.
 					if ( CheckDeadPair()) return;
 					if ( PlayScript.CardAmount == 0 ) {
-						PlayScript.enPairAmounmt = 0 ;
+						PlayScript.enPairAmount = 0 ;
 						RunStep = 10000;
 						return;
 					}

@@ -7,13 +7,13 @@ using LitJson;
 public class MenuScript : MonoBehaviour {
 	GameObject manager;
 	public GUISkin customSkin;
-	string Langauge;
+	string Language;
 	private Texture2D texture2DWeb;
 	private bool MyAdsLoadFlag;
 	private bool ShowMyAdsFlag;
 	private string MyAdsUrl;
 	public string PromotionUrl = "http://203.0.113.10/apps/games_angel/promotion/";
-	GUIStyle gs99 = new GUIStyle();
+	GUIStyle gsMyAds = new GUIStyle();
 	static public int RunStep=0;
 	float StartRunTime;
 	const string DefPbNameA0 = "pb_fun_a0";
@@ -107,7 +107,7 @@ public class MenuScript : MonoBehaviour {
 		NowToDay = DateTime.Now.Day;
 		Debug.Log ("now Day = " + NowToDay);
 
-		Langauge = StartScript.Langauge;
+		Language = StartScript.Language;
 		MaxLevel = new int[10];
 		ReadRecord ();
 
@@ -119,7 +119,7 @@ public class MenuScript : MonoBehaviour {
 		DialogMenuObject = GameObject.Find(DefPbDialogName);
 		UiTitleLogoEnObject = GameObject.Find(DefPbDialogName+"/mainmenu_logo_en");
 		UiTitleLogoZhObject = GameObject.Find(DefPbDialogName+"/mainmenu_logo_zh");
-		if(Langauge=="Chinese"){
+		if(Language=="Chinese"){
 			UiTitleLogoEnObject.SetActive(false);
 		}else{
 			UiTitleLogoZhObject.SetActive(false);
@@ -438,7 +438,7 @@ public class MenuScript : MonoBehaviour {
 
 		Checkray ();
 		if (MyAdsLoadFlag && ShowMyAdsFlag) {
-			if (GUI.Button (new Rect (Screen.width / 2f - texture2DWeb.width / 2f*Scale2, 0, texture2DWeb.width*Scale2, texture2DWeb.height*Scale2), string.Empty, gs99)) {
+			if (GUI.Button (new Rect (Screen.width / 2f - texture2DWeb.width / 2f*Scale2, 0, texture2DWeb.width*Scale2, texture2DWeb.height*Scale2), string.Empty, gsMyAds)) {
 				Debug.Log ("Loadurl");
 				StepCount = 0.5F;
 				SelFunction = 90;
@@ -450,7 +450,7 @@ public class MenuScript : MonoBehaviour {
 	IEnumerator GetPhotos()  
 	{ 
 		string url1 = PromotionUrl + "pangel.php?type=mjcrush";
-		string url2 = "&height="+Screen.height+"&width="+Screen.width+"&lang="+Langauge+ "&seque=2900"; 
+		string url2 = "&height="+Screen.height+"&width="+Screen.width+"&lang="+Language+ "&seque=2900"; 
 		WWW wwwData = new WWW(url1+url2);         
 		yield return wwwData;  
 		if (!string.IsNullOrEmpty(wwwData.error)) yield break;
@@ -476,7 +476,7 @@ public class MenuScript : MonoBehaviour {
 			yield return www;         
 			if (!string.IsNullOrEmpty(www.error)) yield break;
 			texture2DWeb = www.texture;       
-			gs99.normal.background = texture2DWeb;
+			gsMyAds.normal.background = texture2DWeb;
 			MyAdsLoadFlag = true;
 			Debug.Log("picture = "+texture2DWeb.width+" "+texture2DWeb.height);
 		}    

@@ -112,7 +112,7 @@ public class PlayScript : MonoBehaviour {
 	//
 	public static int		FinalFlag;
 	//
-	public static int enPairAmounmt;
+	public static int enPairAmount;
 	//
 	public static int 	CardAmount;
 	//
@@ -616,7 +616,7 @@ public class PlayScript : MonoBehaviour {
 		GUI.Label(new Rect(GuiBarTitleStartX, GuiBarTitleStartY, press, GuiBarTitleHeight), string.Empty, gsProgressBar);
 		//
 		GUI.Label(new Rect(GuiLabelStartXY[0], GuiLabelStartXY[1], 100f, 150f), LevelName, smallFont);
-		GUI.Label(new Rect(GuiLabelStartXY[2], GuiLabelStartXY[3], 100f, 150f), CardAmount+"("+enPairAmounmt+")", smallFont);
+		GUI.Label(new Rect(GuiLabelStartXY[2], GuiLabelStartXY[3], 100f, 150f), CardAmount+"("+enPairAmount+")", smallFont);
 		//
 		GUI.Label(new Rect(GuiLabelStartXY[4], GuiLabelStartXY[5], 100f, 150f), string.Empty+CurrentScore, smallFont);
 		// Best score is shown only from 5 upward, matching the threshold the writers use.

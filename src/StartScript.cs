@@ -6,7 +6,7 @@ using GoogleMobileAds.Api;
 /// flags the menu sets, acts on those flags for the banner and the interstitial, and opens the menu.
 /// </summary>
 public class StartScript : MonoBehaviour {
-	public static string Langauge;
+	public static string Language;
 	public static int AdsWorkFlag;
 	public static bool InterstitialReloadFlag;
 	public static bool InterstitialShowFlag;
@@ -21,9 +21,9 @@ public class StartScript : MonoBehaviour {
 		DontDestroyOnLoad (gameObject);
 		SystemLanguage lang = Application.systemLanguage;
 		if (lang == SystemLanguage.Chinese || lang == SystemLanguage.ChineseSimplified || lang == SystemLanguage.ChineseTraditional) {
-			Langauge = "Chinese";
+			Language = "Chinese";
 		} else {
-			Langauge = "English";
+			Language = "English";
 		}
 		// MenuScript writes this key from the promotion's adstype.
 		AdsWorkFlag = PlayerPrefs.GetInt ("AdsWorkFlag");

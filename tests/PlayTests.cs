@@ -28,8 +28,8 @@ public class PlayTests
 		GameObject[] tiles = Player.ActiveObjects.Where(o => o.name.StartsWith("MJ:")).ToArray();
 		Assert.Equal(92, tiles.Length);
 		Assert.All(tiles, t => Assert.Equal(270f, t.transform.eulerAngles.x));
-		Assert.True(PlayScript.enPairAmounmt >= 1);
-		Assert.Equal(new[] { "1-1", "92(" + PlayScript.enPairAmounmt + ")", "0", "12(3)" },
+		Assert.True(PlayScript.enPairAmount >= 1);
+		Assert.Equal(new[] { "1-1", "92(" + PlayScript.enPairAmount + ")", "0", "12(3)" },
 			GUI.drawn.Where(d => d.kind == "label" && d.text != "").Select(d => d.text));
 	}
 
@@ -42,8 +42,8 @@ public class PlayTests
 		Match(pair);
 		Assert.Equal(2, PlayScript.CurrentScore);
 		Assert.Equal(90, PlayScript.CardAmount);
-		Assert.Equal((int)Game.Call(Game.Cube, "CheckEnPairAmount"), PlayScript.enPairAmounmt);
-		Assert.Contains(GUI.drawn, d => d.text == "90(" + PlayScript.enPairAmounmt + ")");
+		Assert.Equal((int)Game.Call(Game.Cube, "CheckEnPairAmount"), PlayScript.enPairAmount);
+		Assert.Contains(GUI.drawn, d => d.text == "90(" + PlayScript.enPairAmount + ")");
 		Player.RunSeconds(1f);
 		Assert.True(first == null && second == null);
 		Assert.Equal(0f, PlayScript.DecProgressTime);
@@ -118,9 +118,9 @@ public class PlayTests
 		// A checkerboard square in the corner is stuck once the pair beside it goes.
 		Game.Board(new[] { 1, 1, 1 }, new[] { 2, 1, 2 }, new[] { 1, 2, 2 }, new[] { 2, 2, 1 }, new[] { 10, 10, 3 }, new[] { 10, 11, 3 });
 		Match(new[] { 10, 10, 10, 11 });
-		Assert.Equal(0, PlayScript.enPairAmounmt);
+		Assert.Equal(0, PlayScript.enPairAmount);
 		Player.RunSeconds(1.5f);
-		Assert.True(PlayScript.enPairAmounmt >= 1);
+		Assert.True(PlayScript.enPairAmount >= 1);
 		Assert.Contains(Game.EqualPairs(), p => Game.CaleMatch(p) >= 1);
 	}
 

@@ -8,7 +8,7 @@ public class StartTests
 	{
 		Game.NewGame("pb_fun_a0");
 		Assert.Equal(92, PlayScript.CardAmount);
-		Assert.True(PlayScript.enPairAmounmt >= 1);
+		Assert.True(PlayScript.enPairAmount >= 1);
 		Assert.Contains(GUI.drawn, d => d.text == "1-1");
 	}
 }
