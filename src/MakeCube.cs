@@ -615,7 +615,6 @@ public class MakeCube : MonoBehaviour
 		}
 
 
-		count = 0;
 		for (count = 0 ; count < CardDefAmount; count++) {
 			// Tiles are dealt round-robin over the free cells, so deal number count lands on layer
 			// count / ObjExistSpaceAmount. With 72 cells and 144 tiles, tiles 0–71 fill layer 0
@@ -1694,7 +1693,6 @@ public class MakeCube : MonoBehaviour
 		x = 0;
 		cmd = LevelTable4.TabDef0 [rel][0];
 		if ( cmd == 116 ) {
-			x = 0;
 			for ( x = 0 ; x < 100 ; x++ ) {
 				cmd = LevelTable4.TabDef0 [rel][x];
 				if ( cmd == 45 ){
@@ -1783,7 +1781,6 @@ public class MakeCube : MonoBehaviour
 		x = 0;
 		cmd = LevelTable1.TabDef0 [rel][0];
 		if ( cmd == 116 ) {
-			x = 0;
 			for ( x = 0 ; x < 100 ; x++ ) {
 				cmd = LevelTable1.TabDef0 [rel][x];
 				if ( cmd == 45 ){
@@ -1870,7 +1867,6 @@ public class MakeCube : MonoBehaviour
 		x = 0;
 		cmd = LevelTable2.TabDef0 [rel][0];
 		if ( cmd == 116 ) {
-			x = 0;
 			for ( x = 0 ; x < 100 ; x++ ) {
 				cmd = LevelTable2.TabDef0 [rel][x];
 				if ( cmd == 45 ){
@@ -1956,7 +1952,6 @@ public class MakeCube : MonoBehaviour
 		x = 0;
 		cmd = LevelTable3.TabDef0 [rel][0];
 		if ( cmd == 116 ) {
-			x = 0;
 			for ( x = 0 ; x < 100 ; x++ ) {
 				cmd = LevelTable3.TabDef0 [rel][x];
 				if ( cmd == 45 ){

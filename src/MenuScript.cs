@@ -98,7 +98,6 @@ public class MenuScript : MonoBehaviour {
 
     // Use this for initialization
 	void Start () {
-		DevScale = Screen.width/1280.0F;
 		DevScale = Screen.width/720.0F;
 		Scale *= DevScale;
 		Scale2 *= DevScale;

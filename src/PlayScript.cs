@@ -258,10 +258,6 @@ public class PlayScript : MonoBehaviour {
 			//
 			gsProgressBar.normal.background = UiProgressBarObject;
 			gsProgressBarBack.normal.background = UiProgressBarBackObject;
-			GuiScoreTitleWidth = Screen.width;
-			GuiScoreTitleHeight = Screen.width / 1080.0f * 200.0f;
-			GuiScoreTitleStartX = 0.0f;
-			GuiScoreTitleStartY = 0.0f;
 			//
 			GuiBarTitleStartX = 30.0f * ScaleRateX;
 			GuiBarTitleStartY = 154.0f * ScaleRateX;
@@ -451,7 +447,6 @@ public class PlayScript : MonoBehaviour {
 			if(StepCount <= 0f){
 				Debug.Log("Start");
 				GameOverType = 0;
-				StepCount = 1.0f;
 				// StartRunFlag true stops OnGUI resetting StartRunTime, so elapsed time counts
 				// from here.
 				StartRunFlag = true;
@@ -464,7 +459,6 @@ public class PlayScript : MonoBehaviour {
 			// GameOverType 2 makes taps go to dialog buttons instead of tiles.
 			GameOverType = 2;
 			RunStep++;
-			StepCount = 1.0f;
 			StartRunFlag = true;
 			//
 			StepCount = -1f;
