@@ -310,7 +310,7 @@ public class MakeCube : MonoBehaviour
 			Start1();
 			RandomStartup1();
 			int sel = SelLevel0 + 1;
-			PlayHintLevelMess.String = "Level:"+sel;
+			PlayHintLevelMess.MessageString = "Level:"+sel;
 			PlayHintLevelMess.StartFlag = true;
 			RunTime = 1.0f;
 			RunStep ++;

@@ -8,7 +8,7 @@ public class PlayHintLevelMess : MonoBehaviour {
 	TextMesh LevelMessTextMesh2;
 	
 	public static bool  StartFlag;
-	public static string String;
+	public static string MessageString;
 	int  RunStep;
 	float RunTime;
 	Vector3 NewPos;
@@ -33,8 +33,8 @@ public class PlayHintLevelMess : MonoBehaviour {
 		}
 		switch (RunStep) {
 		case 1000:
-			LevelMessTextMesh1.text = String;
-			LevelMessTextMesh2.text = String;
+			LevelMessTextMesh1.text = MessageString;
+			LevelMessTextMesh2.text = MessageString;
 			gameObject.transform.position = new Vector3 (3.0F, 0.0F, 0.5F);
 			NewPos = new Vector3 (0.0F, 0.0F, 0.5F);
 			RunTime=2.0F;
